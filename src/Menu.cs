@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Drives the main menu: it reads level progress, shows one page of seven level buttons, and
@@ -88,6 +89,26 @@ public class Menu : MonoBehaviour {
 		Hard_Mode_T = GameObject.Find ("Hard_Mode_T");
 		FPS = GameObject.Find ("FPS");
 		Back_L3 = GameObject.Find ("Back_L3");
+
+		// The toggles show the saved settings, which Control and Level_Manager read in scene 2.
+		Sound_Effects_T.GetComponent <Toggle> ().isOn = PlayerPrefs.GetInt ("Sound_Effects_Trigger") == 1;
+		Hard_Mode_T.GetComponent <Toggle> ().isOn = PlayerPrefs.GetInt ("Hard_Mode_Trigger") == 1;
+	}
+
+	/// <summary>
+	/// Level_k_p passes 7 * (p - 1) + k. Level_Manager loads the level of the saved number in scene 2.
+	/// </summary>
+	public void Load_Level (int Level_Number) {
+		PlayerPrefs.SetInt ("Level_Number", Level_Number);
+		SceneManager.LoadScene (2);
+	}
+
+	public void Sound_Effects_Save (bool On) {
+		PlayerPrefs.SetInt ("Sound_Effects_Trigger", On ? 1 : 0);
+	}
+
+	public void Hard_Mode_Save (bool On) {
+		PlayerPrefs.SetInt ("Hard_Mode_Trigger", On ? 1 : 0);
 	}
 
 	/// <summary>
