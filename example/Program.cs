@@ -77,7 +77,8 @@ public static class Example
     public static string Screen ()
     {
         List<string> lines = new List<string> { "scene " + Host.Scene };
-        lines.Add ("controls: " + string.Join (" ", Host.Objects.Where (o => Answering (GameObject.Find (o.name)) != null).Select (o => o.name)));
+        lines.Add ("controls: " + string.Join (" ", Host.Objects.Where (o => Answering (GameObject.Find (o.name)) != null)
+            .Select (o => o.GetComponent<Toggle> () == null ? o.name : o.name + (o.GetComponent<Toggle> ().isOn ? "[on]" : "[off]"))));
         foreach (Text text in Host.Objects.Select (o => o.GetComponent<Text> ()).Where (t => t != null && t.text != "")) lines.Add ("text: " + text.text);
         GameObject player = GameObject.Find ("Player");
         GameObject camera = GameObject.Find ("Main_Camera");

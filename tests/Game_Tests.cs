@@ -2,15 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class Game_Tests
+public class Game_Tests : Playing
 {
-    public Game_Tests () { Example.Begin (); }
-
-    static string Play (params string [] lines)
-    {
-        return lines.Select (Example.Input).ToList ().Last ();
-    }
-
     [Fact]
     public void G1_Level_One_Loads_With_Camera_On_The_Ball ()
     {
