@@ -279,6 +279,7 @@ namespace UnityEngine
         public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
         public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
+        public static float Distance (Vector3 a, Vector3 b) { return (float)Math.Sqrt ((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z)); }
     }
 
     public struct Color
@@ -453,8 +454,7 @@ namespace UnityEngine
                 if (own == null) continue;
                 foreach (Collider2D other in Components<Collider2D> ()) {
                     if (other == own || !other.gameObject.activeInHierarchy) continue;
-                    Vector3 gap = own.transform.position - other.transform.position;
-                    bool overlap = Math.Sqrt (gap.x * gap.x + gap.y * gap.y) < own.radius + other.radius;
+                    bool overlap = Vector3.Distance (own.transform.position, other.transform.position) < own.radius + other.radius;
                     bool trigger = own.isTrigger || other.isTrigger;
                     if (!overlap) {
                         Touching.Remove ((own, other));
