@@ -42,7 +42,8 @@ public static class Example
     {
         string [] words = line.Trim ().Split (' ', 2);
         string name = words.Length > 1 ? words [1].Trim () : "";
-        Selectable control = name == "" ? null : Answering (GameObject.Find (name));
+        Selectable control = Answering (GameObject.Find (name));
+        double seconds;
         switch (words [0]) {
         case "click":
         case "hold":
@@ -54,8 +55,8 @@ public static class Example
         case "release":
             JTGInput.SetButtonValue (name, 0);
             break;
-        case "wait":
-            for (int frame = (int)Math.Round (double.Parse (name, CultureInfo.InvariantCulture) * 60); frame > 1; frame--) Host.Frame ();
+        case "wait" when double.TryParse (name, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds):
+            for (int frame = (int)Math.Round (seconds * 60); frame > 1; frame--) Host.Frame ();
             break;
         case "ad":
             Advertisement.Next_Result = name == "skip" ? ShowResult.Skipped : name == "fail" ? ShowResult.Failed : ShowResult.Finished;
@@ -70,14 +71,14 @@ public static class Example
     // Only an active, interactable and enabled control answers a tap.
     static Selectable Answering (GameObject control)
     {
-        Selectable selectable = control == null ? null : control.GetComponent<Selectable> ();
+        Selectable selectable = control == null || !control.activeInHierarchy ? null : control.GetComponent<Selectable> ();
         return selectable != null && selectable.interactable && selectable.enabled ? selectable : null;
     }
 
     public static string Screen ()
     {
         List<string> lines = new List<string> { "scene " + Host.Scene };
-        lines.Add ("controls: " + string.Join (" ", Host.Objects.Where (o => Answering (GameObject.Find (o.name)) != null)
+        lines.Add ("controls: " + string.Join (" ", Host.Objects.Where (o => Answering (o) != null)
             .Select (o => o.GetComponent<Toggle> () == null ? o.name : o.name + (o.GetComponent<Toggle> ().isOn ? "[on]" : "[off]"))));
         foreach (Text text in Host.Objects.Select (o => o.GetComponent<Text> ()).Where (t => t != null && t.text != "")) lines.Add ("text: " + text.text);
         GameObject player = GameObject.Find ("Player");
