@@ -409,7 +409,7 @@ namespace UnityEngine
             Time.unscaledDeltaTime = 1 / 60f;
             float step = Time.unscaledDeltaTime * Time.timeScale;
             Scaled_Time += step;
-            foreach (MonoBehaviour behaviour in Behaviours ())
+            foreach (MonoBehaviour behaviour in Components<MonoBehaviour> ())
                 if (!behaviour.started && Awake (behaviour)) {
                     behaviour.started = true;
                     behaviour.Call ("Start", null);
@@ -421,14 +421,12 @@ namespace UnityEngine
             }
             Time.deltaTime = step;
             Each ("Update");
-            foreach (MonoBehaviour behaviour in Behaviours ())
+            foreach (MonoBehaviour behaviour in Components<MonoBehaviour> ())
                 foreach (Routine routine in behaviour.routines.ToList ())
                     if (routine.Ready && !routine.Step ()) behaviour.routines.Remove (routine);
         }
 
         static bool Awake (MonoBehaviour behaviour) { return behaviour.enabled && behaviour.gameObject.activeInHierarchy; }
-
-        static List<MonoBehaviour> Behaviours () { return Components<MonoBehaviour> (); }
 
         static List<T> Components<T> ()
         {
@@ -437,7 +435,7 @@ namespace UnityEngine
 
         static void Each (string message)
         {
-            foreach (MonoBehaviour behaviour in Behaviours ())
+            foreach (MonoBehaviour behaviour in Components<MonoBehaviour> ())
                 if (behaviour.started && Awake (behaviour)) behaviour.Call (message, null);
         }
 
@@ -454,7 +452,7 @@ namespace UnityEngine
                 if (own == null) continue;
                 foreach (Collider2D other in Components<Collider2D> ()) {
                     if (other == own || !other.gameObject.activeInHierarchy) continue;
-                    bool overlap = Vector3.Distance (own.transform.position, other.transform.position) < own.radius + other.radius;
+                    bool overlap = Vector3.Distance ((Vector2)own.transform.position, (Vector2)other.transform.position) < own.radius + other.radius;
                     bool trigger = own.isTrigger || other.isTrigger;
                     if (!overlap) {
                         Touching.Remove ((own, other));
