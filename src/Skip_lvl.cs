@@ -10,7 +10,6 @@ public class Skip_lvl : MonoBehaviour {
     public GameObject Background_Pause;
     public GameObject Pause_B;
 
-    private WWW Test;
     private string Test_Url = "http://google.com";
     private bool Test_On;
     private float Timer;
@@ -84,7 +83,7 @@ public class Skip_lvl : MonoBehaviour {
 
     IEnumerator Connection_Test()
     {
-        Test = new WWW(Test_Url);
+        WWW Test = new WWW(Test_Url);
         yield return Test;
 
         if (Test.error != null)
@@ -105,6 +104,7 @@ public class Skip_lvl : MonoBehaviour {
             if (Test_On == false)
                 yield break;
 
+            Skip_T.GetComponent<Text>().text = "";
             Skip_3.GetComponent<Button>().interactable = false;
             Skip_5.GetComponent<Button>().interactable = true;
             // This runs on every successful check, about every two seconds while the panel stays
@@ -117,6 +117,7 @@ public class Skip_lvl : MonoBehaviour {
 
     public void Play_Control()
     {       
+        Test_On = false;
         Skip_5.GetComponent<Button>().interactable = false;
         Skip_4.GetComponent<Button>().interactable = true;
     }

@@ -12,9 +12,10 @@ public class Skip_Tests : Playing, IDisposable
     const string Panel = "controls: Background_Pause Skip_1 Skip_2 ";
     TcpListener Listener = new TcpListener (IPAddress.Loopback, 0);
     TaskCompletionSource<bool> Answer = new TaskCompletionSource<bool> ();
+    int Delay;
 
     // The connection check goes through a listener on this machine as HttpClient's proxy: it answers
-    // 200 once Answer is true, and hangs up without an answer once it is false.
+    // 200 once Answer is true, and 503 once it is false, Delay ms after the ask.
     public Skip_Tests ()
     {
         Listener.Start ();
@@ -23,7 +24,9 @@ public class Skip_Tests : Playing, IDisposable
             while (true) {
                 using (TcpClient client = await Listener.AcceptTcpClientAsync ()) {
                     await client.GetStream ().ReadAsync (new byte [4096]);
-                    if (await Answer.Task) await client.GetStream ().WriteAsync (Encoding.ASCII.GetBytes ("HTTP/1.1 200 OK\r\nContent-Length: 0\r\n\r\n"));
+                    await Task.Delay (Delay);
+                    string status = await Answer.Task ? "200 OK" : "503 Service Unavailable";
+                    await client.GetStream ().WriteAsync (Encoding.ASCII.GetBytes ("HTTP/1.1 " + status + "\r\nContent-Length: 0\r\n\r\n"));
                 }
             }
         });
@@ -57,6 +60,14 @@ public class Skip_Tests : Playing, IDisposable
         Assert.Equal (0f, Time.timeScale);
         Assert.Equal ("controls: Jump Color J_Left J_Right Pause Skip", Controls (Play ("click Back")));
         Assert.Equal (1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void A_Check_Failing_After_The_Next_Has_Begun_Reads_Its_Own_Result ()
+    {
+        Delay = 2500;
+        Answer.SetResult (false);
+        Assert.Equal (Panel + "Skip_3 Back", Controls (Play ("click Skip", "wait 4")));
     }
 
     [Theory]
