@@ -51,10 +51,10 @@ public class Menu : MonoBehaviour {
 	private int[] lvl_Complete;
 	private int all_Complete;
 
-	private int GlobalNumber_1;
-	private int GlobalNumber_2;
-	private int GlobalNumber_3;
-	private int GlobalNumber_4;
+	private int Page_Number;
+	private int Levels_Before_Page;
+	private int Page_Shift;
+	private int Next_Extra;
 	private int Animation_Trigger;
 
 	/// <summary>
@@ -137,33 +137,33 @@ public class Menu : MonoBehaviour {
 	public void Load_Menu(){
 		if (all_Complete < 28) {
 			// The division is integer, so CeilToInt has no effect. For example, all_Complete 10
-			// gives 10 / 7 = 1, so this is page 2 and GlobalNumber_2 is 7. GlobalNumber_3 is the
+			// gives 10 / 7 = 1, so this is page 2 and Levels_Before_Page is 7. Page_Shift is the
 			// page offset added by Next_Page and Back_Page.
-			GlobalNumber_1 = Mathf.CeilToInt (1 + all_Complete / 7) + GlobalNumber_3;
-			GlobalNumber_2 = Mathf.CeilToInt ((GlobalNumber_1 - 1) * 7);
-			// GlobalNumber_4 is added to the Next threshold in Play_LvL. It is 1 only in the
+			Page_Number = Mathf.CeilToInt (1 + all_Complete / 7) + Page_Shift;
+			Levels_Before_Page = Mathf.CeilToInt ((Page_Number - 1) * 7);
+			// Next_Extra is added to the Next threshold in Play_LvL. It is 1 only in the
 			// 28-or-more branch.
-			GlobalNumber_4 = 0;
+			Next_Extra = 0;
 		} else {
 			// Subtracting one keeps a total of exactly 28 on page 4 rather than page 5. (28 - 1) /
 			// 7 = 3, which gives page 4 and offset 21. At 29, (29 - 1) / 7 = 4, which moves to
 			// page 5.
-			GlobalNumber_1 = Mathf.CeilToInt (1 + (all_Complete - 1) / 7) + GlobalNumber_3;
-			GlobalNumber_2 = Mathf.CeilToInt ((GlobalNumber_1 - 1) * 7);
-			GlobalNumber_4 = 1;
+			Page_Number = Mathf.CeilToInt (1 + (all_Complete - 1) / 7) + Page_Shift;
+			Levels_Before_Page = Mathf.CeilToInt ((Page_Number - 1) * 7);
+			Next_Extra = 1;
 		}
 
 		// Objects are found by name with the page number as a suffix, such as "Level_3_2".
 		// GameObject.Find returns only active objects, so that page must be active when this runs,
 		// or these fields become null.
-		Level_Name = GameObject.Find ("Level_Name_" + GlobalNumber_1);
-		Level_1 = GameObject.Find ("Level_1_" + GlobalNumber_1);
-		Level_2 = GameObject.Find ("Level_2_" + GlobalNumber_1);
-		Level_3 = GameObject.Find ("Level_3_" + GlobalNumber_1);
-		Level_4 = GameObject.Find ("Level_4_" + GlobalNumber_1);
-		Level_5 = GameObject.Find ("Level_5_" + GlobalNumber_1);
-		Level_6 = GameObject.Find ("Level_6_" + GlobalNumber_1);
-		Level_7 = GameObject.Find ("Level_7_" + GlobalNumber_1);
+		Level_Name = GameObject.Find ("Level_Name_" + Page_Number);
+		Level_1 = GameObject.Find ("Level_1_" + Page_Number);
+		Level_2 = GameObject.Find ("Level_2_" + Page_Number);
+		Level_3 = GameObject.Find ("Level_3_" + Page_Number);
+		Level_4 = GameObject.Find ("Level_4_" + Page_Number);
+		Level_5 = GameObject.Find ("Level_5_" + Page_Number);
+		Level_6 = GameObject.Find ("Level_6_" + Page_Number);
+		Level_7 = GameObject.Find ("Level_7_" + Page_Number);
 	}
 
 	public void Play_LvL(){
@@ -183,7 +183,7 @@ public class Menu : MonoBehaviour {
 		// Level n on the page, counting from 0, unlocks when all_Complete is at least n plus the
 		// page offset. When the next level unlocks, it stops the previous level's animation. As a
 		// result, only the furthest unlocked level keeps playing.
-		if (all_Complete >= 0 + GlobalNumber_2) {
+		if (all_Complete >= 0 + Levels_Before_Page) {
 			Level_1.GetComponent <Button> ().enabled = true;
 			Level_1.GetComponent <EventTrigger> ().enabled = true;
 			Level_1.GetComponent<Animation>().Play();
@@ -194,7 +194,7 @@ public class Menu : MonoBehaviour {
 			// alpha change, so the base colour stays as it is.
 			Level_1.GetComponent<Image>().CrossFadeColor(new Color(1f,1f,1f,0.5f), 0.0f, false, true);
 		}
-		if (all_Complete >= 1 + GlobalNumber_2) {
+		if (all_Complete >= 1 + Levels_Before_Page) {
 			Level_1.GetComponent<Animation>().Stop();
 			Level_2.GetComponent <Button> ().enabled = true;
 			Level_2.GetComponent <EventTrigger> ().enabled = true;
@@ -204,7 +204,7 @@ public class Menu : MonoBehaviour {
 			Level_2.GetComponent <EventTrigger> ().enabled = false;
 			Level_2.GetComponent<Image>().CrossFadeColor(new Color(1f,1f,1f,0.5f), 0.0f, false, true);
 		}
-		if (all_Complete >= 2 + GlobalNumber_2) {
+		if (all_Complete >= 2 + Levels_Before_Page) {
 			Level_2.GetComponent<Animation>().Stop();
 			Level_3.GetComponent <Button> ().enabled = true;
 			Level_3.GetComponent <EventTrigger> ().enabled = true;
@@ -214,7 +214,7 @@ public class Menu : MonoBehaviour {
 			Level_3.GetComponent <EventTrigger> ().enabled = false;
 			Level_3.GetComponent<Image>().CrossFadeColor(new Color(1f,1f,1f,0.5f), 0.0f, false, true);
 		}
-		if (all_Complete >= 3 + GlobalNumber_2) {
+		if (all_Complete >= 3 + Levels_Before_Page) {
 			Level_3.GetComponent<Animation>().Stop();
 			Level_4.GetComponent <Button> ().enabled = true;
 			Level_4.GetComponent <EventTrigger> ().enabled = true;
@@ -224,7 +224,7 @@ public class Menu : MonoBehaviour {
 			Level_4.GetComponent <EventTrigger> ().enabled = false;
 			Level_4.GetComponent<Image>().CrossFadeColor(new Color(1f,1f,1f,0.5f), 0.0f, false, true);
 		}
-		if (all_Complete >= 4 + GlobalNumber_2) {
+		if (all_Complete >= 4 + Levels_Before_Page) {
 			Level_4.GetComponent<Animation>().Stop();
 			Level_5.GetComponent <Button> ().enabled = true;
 			Level_5.GetComponent <EventTrigger> ().enabled = true;
@@ -234,7 +234,7 @@ public class Menu : MonoBehaviour {
 			Level_5.GetComponent <EventTrigger> ().enabled = false;
 			Level_5.GetComponent<Image>().CrossFadeColor(new Color(1f,1f,1f,0.5f), 0.0f, false, true);
 		}
-		if (all_Complete >= 5 + GlobalNumber_2) {
+		if (all_Complete >= 5 + Levels_Before_Page) {
 			Level_5.GetComponent<Animation>().Stop();
 			Level_6.GetComponent <Button> ().enabled = true;
 			Level_6.GetComponent <EventTrigger> ().enabled = true;
@@ -244,7 +244,7 @@ public class Menu : MonoBehaviour {
 			Level_6.GetComponent <EventTrigger> ().enabled = false;
 			Level_6.GetComponent<Image>().CrossFadeColor(new Color(1f,1f,1f,0.5f), 0.0f, false, true);
 		}
-		if (all_Complete >= 6 + GlobalNumber_2) {
+		if (all_Complete >= 6 + Levels_Before_Page) {
 			Level_6.GetComponent<Animation>().Stop();
 			Level_7.GetComponent <Button> ().enabled = true;
 			Level_7.GetComponent <EventTrigger> ().enabled = true;
@@ -257,7 +257,7 @@ public class Menu : MonoBehaviour {
 
 		// Next opens only when all seven levels on this page are counted. In the 28-or-more branch
 		// one extra completion is needed.
-		if (all_Complete >= 7 + GlobalNumber_2 + GlobalNumber_4) {
+		if (all_Complete >= 7 + Levels_Before_Page + Next_Extra) {
 			Level_7.GetComponent<Animation>().Stop();
 			Next_B.GetComponent <Button> ().enabled = true;
 			Next_B.GetComponent <EventTrigger> ().enabled = true;
@@ -269,11 +269,11 @@ public class Menu : MonoBehaviour {
 		}
 		// In the 28-or-more branch the seventh level never stays animated, even when the chain
 		// above started it.
-		if (GlobalNumber_4 == 1) {
+		if (Next_Extra == 1) {
 			Level_7.GetComponent<Animation>().Stop();
 		}
 		// Back is available only beyond the first page.
-		if (GlobalNumber_1 > 1) {
+		if (Page_Number > 1) {
 			Back_B.GetComponent <Button> ().enabled = true;
 			Back_B.GetComponent <EventTrigger> ().enabled = true;
 			Back_B.GetComponent<Image>().CrossFadeColor(new Color(1f,1f,1f,1f), 0.0f, false, true);
@@ -366,7 +366,7 @@ public class Menu : MonoBehaviour {
 
 		// The offset persists between calls. Load_Menu adds it to the progress-based page every
 		// time it runs.
-		GlobalNumber_3 = GlobalNumber_3 + 1;
+		Page_Shift = Page_Shift + 1;
 		// Load_Menu must run before Play_LvL, because Play_LvL acts on the references and
 		// thresholds that Load_Menu sets.
 		Load_Menu ();
@@ -407,7 +407,7 @@ public class Menu : MonoBehaviour {
 
 		// This mirrors Next_Page. Nothing here limits the offset; the only guard is that Play_LvL
 		// disables Back on page 1.
-		GlobalNumber_3 = GlobalNumber_3 - 1;
+		Page_Shift = Page_Shift - 1;
 		Load_Menu ();
 		Play_LvL ();
 	}
