@@ -136,11 +136,11 @@ public class Menu : MonoBehaviour {
 
 	public void Load_Menu(){
 		if (all_Complete < 28) {
-			// The division is integer, so CeilToInt has no effect. For example, all_Complete 10
+			// The division is integer. For example, all_Complete 10
 			// gives 10 / 7 = 1, so this is page 2 and Levels_Before_Page is 7. Page_Shift is the
 			// page offset added by Next_Page and Back_Page.
-			Page_Number = Mathf.CeilToInt (1 + all_Complete / 7) + Page_Shift;
-			Levels_Before_Page = Mathf.CeilToInt ((Page_Number - 1) * 7);
+			Page_Number = 1 + all_Complete / 7 + Page_Shift;
+			Levels_Before_Page = (Page_Number - 1) * 7;
 			// Next_Extra is added to the Next threshold in Play_LvL. It is 1 only in the
 			// 28-or-more branch.
 			Next_Extra = 0;
@@ -148,8 +148,8 @@ public class Menu : MonoBehaviour {
 			// Subtracting one keeps a total of exactly 28 on page 4 rather than page 5. (28 - 1) /
 			// 7 = 3, which gives page 4 and offset 21. At 29, (29 - 1) / 7 = 4, which moves to
 			// page 5.
-			Page_Number = Mathf.CeilToInt (1 + (all_Complete - 1) / 7) + Page_Shift;
-			Levels_Before_Page = Mathf.CeilToInt ((Page_Number - 1) * 7);
+			Page_Number = 1 + (all_Complete - 1) / 7 + Page_Shift;
+			Levels_Before_Page = (Page_Number - 1) * 7;
 			Next_Extra = 1;
 		}
 

@@ -257,7 +257,6 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Abs (float f) { return Math.Abs (f); }
-        public static int CeilToInt (float f) { return (int)Math.Ceiling (f); }
         public static float Clamp (float value, float min, float max) { return Math.Clamp (value, min, max); }
         public static float LerpUnclamped (float a, float b, float t) { return a + (b - a) * t; }
     }
