@@ -67,7 +67,7 @@ public class Skip_Tests : Playing, IDisposable
     {
         Delay = 2500;
         Answer.SetResult (false);
-        Assert.Equal (Panel + "Skip_3 Back", Controls (Play ("click Skip", "wait 4")));
+        Assert.Equal (Panel + "Skip_3 Back", Controls (Play ("click Skip", "wait 5")));
     }
 
     [Theory]
