@@ -13,7 +13,7 @@ public class Game_Tests : Playing
     static ParticleSystem Start_Platform { get { return GameObject.Find ("Start_Line").GetComponentInChildren<ParticleSystem> (); } }
 
     [Fact]
-    public void G1_Level_One_Loads_With_Walls_Camera_Light_And_Sound_Setting ()
+    public void Level_One_Loads_With_Walls_Camera_Light_And_Sound_Setting ()
     {
         string screen = Play ("click Play", "click Level_1_1", "wait 0.1");
         Assert.StartsWith ("scene 2\n" + Game_Controls, screen);
@@ -25,7 +25,7 @@ public class Game_Tests : Playing
     }
 
     [Fact]
-    public void G2_The_Ball_Rolls_With_The_Touch_Buttons_Trails_And_The_Camera_Follows_Between_The_Walls ()
+    public void The_Ball_Rolls_With_The_Touch_Buttons_Trails_And_The_Camera_Follows_Between_The_Walls ()
     {
         Assert.Contains ("trail off", Play (Start));
         Assert.Contains ("free, trail on", Play (Jump.Concat (new [] { "wait 2", "hold J_Right", "wait 1" }).ToArray ()));
@@ -43,7 +43,7 @@ public class Game_Tests : Playing
     }
 
     [Fact]
-    public void G3_The_First_Press_Lowers_The_Start_Platform_And_The_Next_Jumps ()
+    public void The_First_Press_Lowers_The_Start_Platform_And_The_Next_Jumps ()
     {
         PlayerPrefs.SetInt ("Sound_Effects_Trigger", 1);
         Play (Start);
@@ -69,7 +69,7 @@ public class Game_Tests : Playing
     }
 
     [Fact]
-    public void G4_Color_Fades_The_Negative_And_Swaps_The_Worlds_At_The_Midpoint_Both_Ways ()
+    public void Color_Fades_The_Negative_And_Swaps_The_Worlds_At_The_Midpoint_Both_Ways ()
     {
         Play (Start);
         Assert.Contains ("world White, negative 0.43", Play ("click Color", "wait 0.2"));
@@ -83,7 +83,7 @@ public class Game_Tests : Playing
     [Theory]
     [InlineData (false)]
     [InlineData (true)]
-    public void G5_A_Hazard_Explodes_The_Ball_Once_And_It_Respawns_On_The_Raised_Platform (bool trigger)
+    public void A_Hazard_Explodes_The_Ball_Once_And_It_Respawns_On_The_Raised_Platform (bool trigger)
     {
         PlayerPrefs.SetInt ("Sound_Effects_Trigger", 1);
         Play (Start);
@@ -97,7 +97,7 @@ public class Game_Tests : Playing
     }
 
     [Fact]
-    public void G6_The_Finish_Platform_Finishes_The_Level ()
+    public void The_Finish_Platform_Finishes_The_Level ()
     {
         Play (Start);
         string screen = Play (Jump.Concat (new [] { "hold J_Right", "wait 2.5" }).ToArray ());
@@ -118,7 +118,7 @@ public class Game_Tests : Playing
     }
 
     [Fact]
-    public void G7_Next_Level_And_The_Menu_Save_The_Level_As_Complete ()
+    public void Next_Level_And_The_Menu_Save_The_Level_As_Complete ()
     {
         Play (Start.Concat (Jump).Concat (new [] { "hold J_Right", "wait 2.5", "release J_Right", "click Next_Level", "wait 1" }).ToArray ());
         Assert.NotNull (GameObject.Find ("2_Level(Clone)"));
@@ -127,7 +127,7 @@ public class Game_Tests : Playing
     }
 
     [Fact]
-    public void G8_Pause_Stops_The_Ball_And_Continue_Brings_Everything_Back ()
+    public void Pause_Stops_The_Ball_And_Continue_Brings_Everything_Back ()
     {
         Play (Start.Concat (Jump).ToArray ());
         string paused = Play ("click Pause");
@@ -141,7 +141,7 @@ public class Game_Tests : Playing
     [Theory]
     [InlineData (1, 1f)]
     [InlineData (0, 0f)]
-    public void G10_In_Hard_Mode_The_Wind_Moves_The_Ball (int hard_Mode, float x)
+    public void In_Hard_Mode_The_Wind_Moves_The_Ball (int hard_Mode, float x)
     {
         PlayerPrefs.SetInt ("Hard_Mode_Trigger", hard_Mode);
         Play (Start.Concat (Jump).Concat (new [] { "wait 1" }).ToArray ());

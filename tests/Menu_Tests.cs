@@ -40,7 +40,7 @@ public class Menu_Tests : Playing
     [InlineData (0, "Menu_B Level_Name_1 Level_1_1")]
     [InlineData (10, "Menu_B Level_Name_2 Level_1_2 Level_2_2 Level_3_2 Level_4_2 Back_B")]
     [InlineData (28, "Menu_B Level_Name_4 Level_1_4 Level_2_4 Level_3_4 Level_4_4 Level_5_4 Level_6_4 Level_7_4 Back_B")]
-    public void M1_Play_Opens_The_Page_Of_The_Saved_Progress (int levels, string controls)
+    public void Play_Opens_The_Page_Of_The_Saved_Progress (int levels, string controls)
     {
         Progress (levels);
         Assert.Equal ("controls: " + controls, Controls (Play ("click Play")));
@@ -70,7 +70,7 @@ public class Menu_Tests : Playing
     }
 
     [Fact]
-    public void M2_Back_And_Next_Turn_The_Page ()
+    public void Back_And_Next_Turn_The_Page ()
     {
         Progress (7);
         Assert.Equal ("controls: Menu_B Level_Name_2 Level_1_2 Back_B", Controls (Play ("click Play")));
@@ -80,13 +80,13 @@ public class Menu_Tests : Playing
     }
 
     [Fact]
-    public void M3_Menu_B_Goes_Back_To_The_Main_Menu ()
+    public void Menu_B_Goes_Back_To_The_Main_Menu ()
     {
         Assert.Equal (Main, Controls (Play ("click Play", "click Menu_B")));
     }
 
     [Fact]
-    public void M4_An_Unlocked_Level_Starts_And_A_Locked_One_Does_Not ()
+    public void An_Unlocked_Level_Starts_And_A_Locked_One_Does_Not ()
     {
         Progress (1);
         Assert.StartsWith ("Level_3_1 does not answer\nscene 1", Play ("click Play", "click Level_3_1"));
@@ -96,7 +96,7 @@ public class Menu_Tests : Playing
     }
 
     [Fact]
-    public void M5_Settings_Changed_In_The_Options_Reach_The_Game ()
+    public void Settings_Changed_In_The_Options_Reach_The_Game ()
     {
         Assert.Equal ("controls: Animation Background_M Sound_Effects Music Hard_Mode FPS Back_L3 Animation_T[off] Background_T[off] Sound_Effects_T[off] Music_T[off] Hard_Mode_T[off]",
             Controls (Play ("click Options")));
@@ -116,14 +116,14 @@ public class Menu_Tests : Playing
     }
 
     [Fact]
-    public void M6_The_Credits_Panel_Opens_And_Closes ()
+    public void The_Credits_Panel_Opens_And_Closes ()
     {
         Assert.Equal ("controls: Credits Copyright Reserved Mail Rate Other_Games Back_L4", Controls (Play ("click Logo")));
         Assert.Equal (Main, Controls (Play ("click Back_L4")));
     }
 
     [Fact]
-    public void M7_The_Store_Links_Open_Their_Pages ()
+    public void The_Store_Links_Open_Their_Pages ()
     {
         Assert.EndsWith ("opened: market://details?id=com.samplestudio.Equinox", Play ("click Logo", "click Rate"));
         Assert.EndsWith ("opened: market://search?q=pub:Sample+Studio", Play ("click Other_Games"));

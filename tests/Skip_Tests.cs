@@ -40,7 +40,7 @@ public class Skip_Tests : Playing, IDisposable
     }
 
     [Fact]
-    public void G9_A_Watched_Ad_Glides_The_Ball_Onto_The_Finish ()
+    public void A_Watched_Ad_Glides_The_Ball_Onto_The_Finish ()
     {
         Answer.SetResult (true);
         Assert.Equal (Panel + "Skip_5 Back", Controls (Play ("click Skip", "wait 2")));
