@@ -18,7 +18,7 @@ public class Control : MonoBehaviour
 
     int Sound_Effects_Trigger = 0;
 
-    GameObject Explosion, Level_Manager, Platform_Start, Finish_B;
+    GameObject Explosion, Level_Manager, Platform_Start, Platform_Finish;
     ParticleSystem Player_PS;
     private ParticleSystem.EmissionModule Line_Render, Player_PS_EM;
 
@@ -187,7 +187,7 @@ public class Control : MonoBehaviour
         if (Finish_Game == false)
         {
             Player.isKinematic = true;
-            Finish_B = GameObject.Find("Platform_Finish");
+            Platform_Finish = GameObject.Find("Platform_Finish");
             // FixedUpdate stops toggling the trail once Finish_Game is set, so it is forced on
             // here.
             Line_Render.enabled = true;
@@ -200,8 +200,8 @@ public class Control : MonoBehaviour
             // Each frame covers a deltaTime fraction of the remaining gap, about 1/60 at 60 fps,
             // so the ball eases in without ever arriving. The loop ends only when Finish clears
             // Skip.
-            Player.transform.localPosition = new Vector2(Mathf.LerpUnclamped(Player.transform.localPosition.x, Finish_B.transform.localPosition.x, Time.deltaTime),
-                Mathf.LerpUnclamped(Player.transform.localPosition.y, Finish_B.transform.localPosition.y, Time.deltaTime));
+            Player.transform.localPosition = new Vector2(Mathf.LerpUnclamped(Player.transform.localPosition.x, Platform_Finish.transform.localPosition.x, Time.deltaTime),
+                Mathf.LerpUnclamped(Player.transform.localPosition.y, Platform_Finish.transform.localPosition.y, Time.deltaTime));
             yield return null;
         }
     }
