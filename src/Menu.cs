@@ -136,9 +136,9 @@ public class Menu : MonoBehaviour {
 
 	public void Load_Menu(){
 		if (all_Complete < 28) {
-			// The division is integer. For example, all_Complete 10
-			// gives 10 / 7 = 1, so this is page 2 and Levels_Before_Page is 7. Page_Shift is the
-			// page offset added by Next_Page and Back_Page.
+			// The division is integer. For example, all_Complete 10 gives 10 / 7 = 1, so this is
+			// page 2 and Levels_Before_Page is 7. Page_Shift is the number of pages that
+			// Next_Page and Back_Page have turned.
 			Page_Number = 1 + all_Complete / 7 + Page_Shift;
 			Levels_Before_Page = (Page_Number - 1) * 7;
 			// Next_Extra is added to the Next threshold in Play_LvL. It is 1 only in the
@@ -364,7 +364,7 @@ public class Menu : MonoBehaviour {
 		Level_6.GetComponent <Button> ().interactable = false;
 		Level_7.GetComponent <Button> ().interactable = false;
 
-		// The offset persists between calls. Load_Menu adds it to the progress-based page every
+		// The shift persists between calls. Load_Menu adds it to the progress-based page every
 		// time it runs.
 		Page_Shift = Page_Shift + 1;
 		// Load_Menu must run before Play_LvL, because Play_LvL acts on the references and
@@ -405,7 +405,7 @@ public class Menu : MonoBehaviour {
 		Level_6.GetComponent <Button> ().interactable = false;
 		Level_7.GetComponent <Button> ().interactable = false;
 
-		// This mirrors Next_Page. Nothing here limits the offset; the only guard is that Play_LvL
+		// This mirrors Next_Page. Nothing here limits the shift; the only guard is that Play_LvL
 		// disables Back on page 1.
 		Page_Shift = Page_Shift - 1;
 		Load_Menu ();
